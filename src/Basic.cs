@@ -11,10 +11,11 @@ namespace MyUni
         }
 
         public static void writeToFile(string path, string file, string[] content){
+            // Callers join paths with backslashes, which are made the platform's separator here;
+            // the file is overwritten if it already exists.
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
             createFolder(path);
-            // The backslash separator is Windows-specific; the file is overwritten if it already
-            // exists.
-            File.WriteAllLines(path + "\\" + file, content);
+            File.WriteAllLines(Path.Combine(path, file), content);
         }
 
         public static string[] readFromFile(string path){

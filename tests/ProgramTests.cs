@@ -42,6 +42,9 @@ namespace MyUni.Tests
             string output = run("Mario", "Rossi");
             Assert.Contains("No student available. Creating a new one.", output);
             Assert.Contains("Student selected: Mario Rossi", output);
+            string student = Assert.Single(Directory.GetDirectories(Path.Combine(folder, "users")));
+            Assert.Equal(new[] { "uid=" + Path.GetFileName(student), "name=Mario", "surname=Rossi" },
+                File.ReadAllLines(Path.Combine(student, "details.txt")));
         }
 
         [Fact]
@@ -49,6 +52,10 @@ namespace MyUni.Tests
             string output = run("Mario", "Rossi", "1", "Polimi", "1", "POLIMI");
             Assert.Contains("University added correctly", output);
             Assert.Contains("Error, university already exists.", output);
+            string student = Assert.Single(Directory.GetDirectories(Path.Combine(folder, "users")));
+            string university = Assert.Single(Directory.GetDirectories(Path.Combine(student, "university")));
+            Assert.Equal(new[] { "uid=" + Path.GetFileName(university), "name=Polimi" },
+                File.ReadAllLines(Path.Combine(university, "details.txt")));
         }
 
         [Fact]
