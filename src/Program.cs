@@ -87,15 +87,19 @@ namespace MyUni
             Console.WriteLine("Adding new exam");
             string uni = Basic.inputValue("University name: ");
             // Arguments are evaluated left to right, so the prompts run in the order name, mark,
-            // compitino. A mark that is not a number throws and is not caught here, which ends the
-            // program. Only a lowercase "y" counts as a compitino.
-            if (current.addExam(Basic.inputValue("Name: "), ushort.Parse(Basic.inputValue("Mark: ")), Basic.inputValue("Compitino [y/n]: ") == "y", uni))
-            {
-                Console.WriteLine("Exam added correctly");
-            }
-            else
-            {
-                Console.WriteLine("Exam not added because university does not exists or exam already in your exams list.");
+            // compitino. A mark that is not a number is caught below and the exam is not added.
+            // Only a lowercase "y" counts as a compitino.
+            try{
+                if (current.addExam(Basic.inputValue("Name: "), ushort.Parse(Basic.inputValue("Mark: ")), Basic.inputValue("Compitino [y/n]: ") == "y", uni))
+                {
+                    Console.WriteLine("Exam added correctly");
+                }
+                else
+                {
+                    Console.WriteLine("Exam not added because university does not exists or exam already in your exams list.");
+                }
+            }catch (Exception){
+                Console.WriteLine("Invalid number input. Exam not added.");
             }
         }
 

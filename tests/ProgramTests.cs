@@ -74,6 +74,16 @@ namespace MyUni.Tests
         }
 
         [Fact]
+        public void addExamMarkThatIsNotANumberKeepsTheMenu(){
+            string output = run("Mario", "Rossi", "1", "Polimi", "3", "Polimi", "Analisi", "trenta",
+                "3", "Polimi", "Analisi", "28", "n");
+            Assert.Contains("Invalid number input. Exam not added.", output);
+            Assert.Contains("Exam added correctly", output);
+            Assert.EndsWith("Exiting MyUni", output.TrimEnd());
+            Assert.Equal(0, exitCode);
+        }
+
+        [Fact]
         public void printExams(){
             string output = run("Mario", "Rossi", "1", "Polimi", "3", "Polimi", "Analisi", "28", "n",
                 "3", "Polimi", "Geo", "18", "y", "4", "Polimi");
