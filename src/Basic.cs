@@ -32,11 +32,11 @@ namespace MyUni
         }
 
         /// <summary>
-        /// The parts are not zero-padded, so different times can give the same string (for example
-        /// month 1 day 11 and month 11 day 1). Two calls in the same millisecond also collide.
+        /// The parts are zero-padded, so different times give different strings. Two calls in the
+        /// same millisecond still collide.
         /// </summary>
         public static string generateRandomID(){
-            return DateTime.UtcNow.Year.ToString() + DateTime.UtcNow.Month.ToString() + DateTime.UtcNow.Day.ToString() + DateTime.UtcNow.Hour.ToString() + DateTime.UtcNow.Minute.ToString() + DateTime.UtcNow.Second.ToString() + DateTime.UtcNow.Millisecond.ToString(); 
+            return DateTime.UtcNow.Year.ToString() + DateTime.UtcNow.Month.ToString("00") + DateTime.UtcNow.Day.ToString("00") + DateTime.UtcNow.Hour.ToString("00") + DateTime.UtcNow.Minute.ToString("00") + DateTime.UtcNow.Second.ToString("00") + DateTime.UtcNow.Millisecond.ToString("000"); 
         }
     }
 }
