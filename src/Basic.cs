@@ -32,8 +32,8 @@ namespace MyUni
         }
 
         /// <summary>
-        /// The parts are zero-padded, so different times give different strings. Two calls in the
-        /// same millisecond still collide.
+        /// The parts are zero-padded, so each keeps its place (month 1 day 11 and month 11 day 1 no
+        /// longer match). Two calls in the same millisecond still collide.
         /// </summary>
         public static string generateRandomID(){
             return DateTime.UtcNow.Year.ToString() + DateTime.UtcNow.Month.ToString("00") + DateTime.UtcNow.Day.ToString("00") + DateTime.UtcNow.Hour.ToString("00") + DateTime.UtcNow.Minute.ToString("00") + DateTime.UtcNow.Second.ToString("00") + DateTime.UtcNow.Millisecond.ToString("000"); 
