@@ -35,7 +35,7 @@ namespace MyUni
                     foreach(string menuOption in menuOptions)
                     {
                         Console.WriteLine("\t" + i + ". " + menuOption);
-                        i = (ushort)(i + 1);
+                        ++i;
                     }
                     bool valid = false;
                     ushort inputValue = 0;
@@ -122,7 +122,7 @@ namespace MyUni
                 ushort i = 1;
                 foreach(Student student in students){
                     Console.WriteLine("\t" + i + ". " + student.getName() + " " + student.getSurname());
-                    i = (ushort)(i + 1);
+                    ++i;
                 }
                 // The last number, one past the student count, means "add new student".
                 Console.WriteLine("\t" + i + ". Add new student");
