@@ -12,7 +12,7 @@ namespace MyUni
         private string name;
         private string surname;
         private string uid;
-        private List<University> university = new List<University>();
+        private List<University> universities = new List<University>();
 
         /// <summary>
         /// A null uid makes a fresh time-based one; the uid also names the student's folder.
@@ -43,11 +43,11 @@ namespace MyUni
         /// </summary>
         public bool addUniversity(string name){
             University university = new University(name);
-            foreach(University universities in this.university){
-                if(universities.Equals(university))
+            foreach(University savedUniversity in universities){
+                if(savedUniversity.Equals(university))
                     return false;
             }
-            this.university.Add(university);
+            universities.Add(university);
             return true;
         }
 
@@ -56,19 +56,19 @@ namespace MyUni
         /// the exam name is already taken, so callers cannot tell the two apart.
         /// </summary>
         public bool addExam(string name, ushort mark, bool isCompitino, string university){
-            foreach(University universities in this.university){
-                if(universities.getName().ToLower().Equals(university.ToLower())){
-                    return universities.addExam(new Exam(name, mark, isCompitino));
+            foreach(University savedUniversity in universities){
+                if(savedUniversity.getName().ToLower().Equals(university.ToLower())){
+                    return savedUniversity.addExam(new Exam(name, mark, isCompitino));
                 }
             }
             return false;
         }
 
         public University searchUniversity(string name){
-            foreach (University universities in university)
+            foreach (University savedUniversity in universities)
             {
-                if (universities.getName().ToLower().Equals(name.ToLower()))
-                    return universities;
+                if (savedUniversity.getName().ToLower().Equals(name.ToLower()))
+                    return savedUniversity;
             }
             return null;
         }
@@ -77,15 +77,15 @@ namespace MyUni
         /// Returns the live list, not a copy, so callers can change the student's universities.
         /// </summary>
         public List<University> GetUniversities(){
-            return university;
+            return universities;
         }
 
         public void printUniversities(){
             // Numbering starts at 0 here, unlike the 1-based menus in Program.
-            if (university.Count > 0){
+            if (universities.Count > 0){
                 ushort i = 0;
-                foreach(University universities in university){
-                    Console.WriteLine(i + ": " + universities.getName());
+                foreach(University savedUniversity in universities){
+                    Console.WriteLine(i + ": " + savedUniversity.getName());
                     ++i;
                 }
             }else{
@@ -98,12 +98,12 @@ namespace MyUni
         /// </summary>
         public void printExams(string university)
         {
-            if(this.university.Count > 0){
-                foreach (University universities in this.university)
+            if(universities.Count > 0){
+                foreach (University savedUniversity in universities)
                 {
-                    if (universities.getName().ToLower().Equals(university.ToLower()))
+                    if (savedUniversity.getName().ToLower().Equals(university.ToLower()))
                     {
-                        universities.printExams();
+                        savedUniversity.printExams();
                         break;
                     }
                 }
@@ -116,12 +116,12 @@ namespace MyUni
         /// Returns 0 both for an unknown university and for one with no full exams.
         /// </summary>
         public float getExamsAvg(string university){
-            if(this.university.Count > 0){
-                foreach (University universities in this.university)
+            if(universities.Count > 0){
+                foreach (University savedUniversity in universities)
                 {
-                    if (universities.getName().ToLower().Equals(university.ToLower()))
+                    if (savedUniversity.getName().ToLower().Equals(university.ToLower()))
                     {
-                        return universities.getExamsAvg();
+                        return savedUniversity.getExamsAvg();
                     }
                 }
             }
